@@ -1,0 +1,109 @@
+using ASCOM.DeviceInterface;
+using Microsoft.CSharp.RuntimeBinder;
+using ASCOM;
+using ASCOM.Utilities;
+using ASCOM.Utilities.Exceptions;
+
+
+namespace ASCOM.JustAHub
+{
+    internal static partial class CameraHardware
+    {
+        /// <summary>
+        /// Every member here is a dynamic pass-through: the call is bound at run time against
+        /// whatever object device holds, so a missing member raises RuntimeBinderException instead
+        /// of a compile error.
+        /// </summary>
+        internal static bool CanAbortExposure
+        {
+            get { return ((dynamic)device).CanAbortExposure; }
+        }
+
+        internal static bool CanAsymmetricBin
+        {
+            get { return ((dynamic)device).CanAsymmetricBin; }
+        }
+
+        internal static bool CanFastReadout
+        {
+            get { return ((dynamic)device).CanFastReadout; }
+        }
+
+        internal static bool CanGetCoolerPower
+        {
+            get { return ((dynamic)device).CanGetCoolerPower; }
+        }
+
+        internal static bool CanPulseGuide
+        {
+            get { return ((dynamic)device).CanPulseGuide; }
+        }
+
+        internal static bool CanSetCCDTemperature
+        {
+            get { return ((dynamic)device).CanSetCCDTemperature; }
+        }
+
+        internal static bool CanStopExposure
+        {
+            get { return ((dynamic)device).CanStopExposure; }
+        }
+
+        /// <summary>
+        /// The setter forwards straight to the driver with no check of CanSetCCDTemperature; any
+        /// refusal comes back as the driver's own exception.
+        /// </summary>
+        internal static bool CoolerOn
+        {
+            get { return ((dynamic)device).CoolerOn; }
+            set { ((dynamic)device).CoolerOn = value; }
+        }
+
+        internal static double CoolerPower
+        {
+            get { return ((dynamic)device).CoolerPower; }
+        }
+
+        internal static double ElectronsPerADU
+        {
+            get { return ((dynamic)device).ElectronsPerADU; }
+        }
+
+        internal static double ExposureMax
+        {
+            get { return ((dynamic)device).ExposureMax; }
+        }
+
+        internal static double ExposureMin
+        {
+            get { return ((dynamic)device).ExposureMin; }
+        }
+
+        internal static double ExposureResolution
+        {
+            get { return ((dynamic)device).ExposureResolution; }
+        }
+
+        internal static bool FastReadout
+        {
+            get { return ((dynamic)device).FastReadout; }
+            set { ((dynamic)device).FastReadout = value; }
+        }
+
+        internal static double FullWellCapacity
+        {
+            get { return ((dynamic)device).FullWellCapacity; }
+        }
+
+        /// <summary>
+        /// The dynamic result is converted to short on return, so a driver value that cannot
+        /// convert implicitly fails at run time here.
+        /// </summary>
+        internal static short Gain
+        {
+            get { return ((dynamic)device).Gain; }
+            // Gain is passed as a short, and the driver decides which values it accepts.
+            set { ((dynamic)device).Gain = value; }
+        }
+    }
+}
