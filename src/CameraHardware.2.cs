@@ -2,7 +2,6 @@ using ASCOM.DeviceInterface;
 using Microsoft.CSharp.RuntimeBinder;
 using ASCOM;
 using ASCOM.Utilities;
-using ASCOM.Utilities.Exceptions;
 
 
 namespace ASCOM.JustAHub

@@ -11,6 +11,66 @@ namespace ASCOM.JustAHub
 {
     static partial class CameraHardware
     {
+        #region Hosted camera, trace log and checks
+
+        /// <summary>
+        /// The hosted camera's driver, bound at run time and shared by every Camera instance.
+        /// </summary>
+        private static dynamic device;
+
+        private static TraceLogger TL;
+
+        private static Util utilities;
+
+        /// <summary>
+        /// Makes the trace log and utilities where there are none, as at first or after Dispose.
+        /// </summary>
+        internal static void InitialiseHardware()
+        {
+            TL = TL ?? new TraceLogger("", "JustAHubCamera") { Enabled = true };
+            utilities = utilities ?? new Util();
+        }
+
+        /// <summary>
+        /// Setting makes the hosted camera, where there is none yet, from the Profile's
+        /// "Device ProgID", then passes the value on to it.
+        /// </summary>
+        internal static bool Connected
+        {
+            get { return device != null && device.Connected; }
+            set
+            {
+                if (device == null)
+                {
+                    using (Profile profile = new Profile { DeviceType = "Camera" })
+                    {
+                        device = Microsoft.VisualBasic.Interaction.CreateObject(profile.GetValue(typeof(Camera).FullName, "Device ProgID", "", "ASCOM.Simulator.Camera"));
+                    }
+                }
+                device.Connected = value;
+            }
+        }
+
+        internal static void LogMessage(string identifier, string message)
+        {
+            TL.LogMessage(identifier, message);
+        }
+
+        private static void CheckConnected(string message)
+        {
+            if (!Connected)
+            {
+                throw new NotConnectedException($"The camera is not connected, so {message} cannot run.");
+            }
+        }
+
+        private static void ReleaseArrayMemory()
+        {
+            GC.Collect();
+        }
+
+        #endregion
+
         #region CommandString and Dispose
         
         /// <summary>

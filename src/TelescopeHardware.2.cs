@@ -1,13 +1,9 @@
 using System;
 
 using ASCOM;
-using ASCOM.Astrometry;
-using ASCOM.Astrometry.AstroUtils;
 using ASCOM.DeviceInterface;
 using ASCOM.Utilities;
-using ASCOM.Utilities.Exceptions;
 
-using ASCOM.Attributes;
 
 namespace ASCOM.JustAHub
 {

@@ -1,7 +1,34 @@
+using ASCOM.Utilities;
+
 namespace ASCOM.JustAHub
 {
     internal static partial class TelescopeHardware
     {
+        /// <summary>
+        /// The hosted mount's driver, bound at run time and shared by every Telescope instance.
+        /// </summary>
+        private static dynamic device;
+
+        /// <summary>
+        /// Setting makes the hosted mount, where there is none yet, from the Profile's
+        /// "Device ProgID", then passes the value on to it.
+        /// </summary>
+        public static bool Connected
+        {
+            get { return device != null && device.Connected; }
+            set
+            {
+                if (device == null)
+                {
+                    using (Profile profile = new Profile { DeviceType = "Telescope" })
+                    {
+                        device = Microsoft.VisualBasic.Interaction.CreateObject(profile.GetValue(typeof(Telescope).FullName, "Device ProgID", "", "ASCOM.Simulator.Telescope"));
+                    }
+                }
+                device.Connected = value;
+            }
+        }
+
         /// <summary>
         /// Each member forwards straight to the connected driver with no caching, so every read
         /// reaches the mount and any driver exception propagates to the calling client unchanged.
