@@ -32,8 +32,8 @@ namespace ASCOM.JustAHub
         }
 
         /// <summary>
-        /// Setting makes the hosted camera, where there is none yet, from the Profile's
-        /// "Device ProgID", then passes the value on to it.
+        /// Setting makes the hosted camera, where there is none yet (as after Dispose), from the
+        /// Profile's "Device ProgID", then passes the value on to it.
         /// </summary>
         internal static bool Connected
         {
@@ -42,6 +42,7 @@ namespace ASCOM.JustAHub
             {
                 if (device == null)
                 {
+                    InitialiseHardware();
                     using (Profile profile = new Profile { DeviceType = "Camera" })
                     {
                         device = Microsoft.VisualBasic.Interaction.CreateObject(profile.GetValue(typeof(Camera).FullName, "Device ProgID", "", "ASCOM.Simulator.Camera"));

@@ -13,7 +13,7 @@ namespace ASCOM.Simulator
 
         public bool Connected { get; set; }
         public string Description => "Stand-in camera for the hub";
-        public string DriverInfo => "Plain camera stand-in, computing its images from the exposure";
+        public string DriverInfo => "Camera stand-in";
         public string DriverVersion => "1.0";
         public short InterfaceVersion => 3;
         public string Name => "Stand-in camera";

@@ -161,15 +161,15 @@ namespace ASCOM.JustAHub.Tests
         }
 
         [Fact]
-        public void C9_dispose_releases_the_camera_and_a_new_camera_works_again()
+        public void C9_dispose_releases_the_camera_and_cameras_work_again()
         {
             Camera camera = Connect();
             camera.Dispose();
             camera.Dispose();
-            Assert.False(new Camera().Connected);
-            Camera again = Connect();
+            Assert.False(camera.Connected);
+            camera.Connected = true;
             File.Delete(Log);
-            Assert.Contains(again.Name, File.ReadAllText(Log));
+            Assert.Contains(camera.Name, File.ReadAllText(Log));
         }
     }
 }
