@@ -80,10 +80,23 @@ namespace ASCOM.Simulator
         public double TargetDeclination { get; set; }
         public short SlewSettleTime { get; set; }
 
+        /// <summary>
+        /// Points the mount, going over the pole where the declination passes 90°.
+        /// </summary>
+        private void Point(double rightAscension, double declination)
+        {
+            if (Math.Abs(declination) > 90)
+            {
+                declination = Math.Sign(declination) * 180 - declination;
+                rightAscension += 12;
+            }
+            RightAscension = (rightAscension % 24 + 24) % 24;
+            Declination = declination;
+        }
+
         private void MoveTo(double hourAngle, double declination)
         {
-            RightAscension = ((SiderealTime - hourAngle) % 24 + 24) % 24;
-            Declination = declination;
+            Point(SiderealTime - hourAngle, declination);
             AtHome = AtPark = false;
             slewEnd = DateTime.UtcNow.AddSeconds(SlewSettleTime);
         }
@@ -114,13 +127,13 @@ namespace ASCOM.Simulator
         /// </summary>
         public void PulseGuide(GuideDirections Direction, int Duration)
         {
-            double seconds = Duration / 1000.0;
+            double north = GuideRateDeclination * Duration / 1000, east = GuideRateRightAscension * Duration / 1000 / 15;
             switch (Direction)
             {
-                case GuideDirections.guideNorth: Declination += GuideRateDeclination * seconds; break;
-                case GuideDirections.guideSouth: Declination -= GuideRateDeclination * seconds; break;
-                case GuideDirections.guideEast: RightAscension += GuideRateRightAscension * seconds / 15; break;
-                case GuideDirections.guideWest: RightAscension -= GuideRateRightAscension * seconds / 15; break;
+                case GuideDirections.guideNorth: Point(RightAscension, Declination + north); break;
+                case GuideDirections.guideSouth: Point(RightAscension, Declination - north); break;
+                case GuideDirections.guideEast: Point(RightAscension + east, Declination); break;
+                case GuideDirections.guideWest: Point(RightAscension - east, Declination); break;
             }
             guideEnd = DateTime.UtcNow.AddMilliseconds(Duration);
         }
