@@ -53,8 +53,7 @@ namespace ASCOM.Simulator
             get
             {
                 double days = (UTCDate - new DateTime(2000, 1, 1, 12, 0, 0, DateTimeKind.Utc)).TotalDays;
-                double hours = (18.697374558 + 24.06570982441908 * days + SiteLongitude / 15) % 24;
-                return hours < 0 ? hours + 24 : hours;
+                return Hours(18.697374558 + 24.06570982441908 * days + SiteLongitude / 15);
             }
         }
 
@@ -81,6 +80,11 @@ namespace ASCOM.Simulator
         public short SlewSettleTime { get; set; }
 
         /// <summary>
+        /// Brings an angle in hours into 0 to 24.
+        /// </summary>
+        private static double Hours(double hours) => (hours % 24 + 24) % 24;
+
+        /// <summary>
         /// Points the mount, going over the pole where the declination passes 90°.
         /// </summary>
         private void Point(double rightAscension, double declination)
@@ -90,7 +94,7 @@ namespace ASCOM.Simulator
                 declination = Math.Sign(declination) * 180 - declination;
                 rightAscension += 12;
             }
-            RightAscension = (rightAscension % 24 + 24) % 24;
+            RightAscension = Hours(rightAscension);
             Declination = declination;
         }
 
