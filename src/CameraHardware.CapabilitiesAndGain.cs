@@ -15,37 +15,37 @@ namespace ASCOM.JustAHub
         /// </summary>
         internal static bool CanAbortExposure
         {
-            get { return ((dynamic)device).CanAbortExposure; }
+            get { return device.CanAbortExposure; }
         }
 
         internal static bool CanAsymmetricBin
         {
-            get { return ((dynamic)device).CanAsymmetricBin; }
+            get { return device.CanAsymmetricBin; }
         }
 
         internal static bool CanFastReadout
         {
-            get { return ((dynamic)device).CanFastReadout; }
+            get { return device.CanFastReadout; }
         }
 
         internal static bool CanGetCoolerPower
         {
-            get { return ((dynamic)device).CanGetCoolerPower; }
+            get { return device.CanGetCoolerPower; }
         }
 
         internal static bool CanPulseGuide
         {
-            get { return ((dynamic)device).CanPulseGuide; }
+            get { return device.CanPulseGuide; }
         }
 
         internal static bool CanSetCCDTemperature
         {
-            get { return ((dynamic)device).CanSetCCDTemperature; }
+            get { return device.CanSetCCDTemperature; }
         }
 
         internal static bool CanStopExposure
         {
-            get { return ((dynamic)device).CanStopExposure; }
+            get { return device.CanStopExposure; }
         }
 
         /// <summary>
@@ -54,44 +54,44 @@ namespace ASCOM.JustAHub
         /// </summary>
         internal static bool CoolerOn
         {
-            get { return ((dynamic)device).CoolerOn; }
-            set { ((dynamic)device).CoolerOn = value; }
+            get { return device.CoolerOn; }
+            set { device.CoolerOn = value; }
         }
 
         internal static double CoolerPower
         {
-            get { return ((dynamic)device).CoolerPower; }
+            get { return device.CoolerPower; }
         }
 
         internal static double ElectronsPerADU
         {
-            get { return ((dynamic)device).ElectronsPerADU; }
+            get { return device.ElectronsPerADU; }
         }
 
         internal static double ExposureMax
         {
-            get { return ((dynamic)device).ExposureMax; }
+            get { return device.ExposureMax; }
         }
 
         internal static double ExposureMin
         {
-            get { return ((dynamic)device).ExposureMin; }
+            get { return device.ExposureMin; }
         }
 
         internal static double ExposureResolution
         {
-            get { return ((dynamic)device).ExposureResolution; }
+            get { return device.ExposureResolution; }
         }
 
         internal static bool FastReadout
         {
-            get { return ((dynamic)device).FastReadout; }
-            set { ((dynamic)device).FastReadout = value; }
+            get { return device.FastReadout; }
+            set { device.FastReadout = value; }
         }
 
         internal static double FullWellCapacity
         {
-            get { return ((dynamic)device).FullWellCapacity; }
+            get { return device.FullWellCapacity; }
         }
 
         /// <summary>
@@ -100,9 +100,9 @@ namespace ASCOM.JustAHub
         /// </summary>
         internal static short Gain
         {
-            get { return ((dynamic)device).Gain; }
+            get { return device.Gain; }
             // Gain is passed as a short, and the driver decides which values it accepts.
-            set { ((dynamic)device).Gain = value; }
+            set { device.Gain = value; }
         }
     }
 }
