@@ -100,12 +100,12 @@ namespace ASCOM.JustAHub
                     LogMessage("JustAHub.Dispose", "Disposing of assets and closing down.");
                 } catch { }
                 try {
-                        // release device via dynamic dispatch
-                        Marshal.ReleaseComObject(device);
+                    // release device via dynamic dispatch
+                    Marshal.ReleaseComObject(device);
                 } catch (Exception) { }
-                    try { LogMessage("JustAHub.Dispose", "Released camera COM object."); } catch { }
-                    // Clearing the field lets later calls see device as null and skip this block.
-                    try { device = null; } catch (Exception) { }
+                try { LogMessage("JustAHub.Dispose", "Released camera COM object."); } catch { }
+                // Clearing the field lets later calls see device as null and skip this block.
+                device = null;
             }
             // Tracing is switched off before disposal so nothing writes to a closed log.
             try { TL.Enabled = false; TL.Dispose(); TL = null; } catch { }
