@@ -208,8 +208,8 @@ namespace ASCOM.JustAHub
         {
             get
             {
-                // The value is converted to the hub's own CameraStates type so callers get the
-                // typed enumeration.
+                // The device's value is converted to the CameraStates enumeration so callers get
+                // a typed value.
                 return (ASCOM.DeviceInterface.CameraStates)device.CameraState;
             }
         }
